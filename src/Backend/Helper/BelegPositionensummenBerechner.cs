@@ -1,0 +1,7 @@
+namespace GlobaleDefinitionen
+{
+    public interface IBelegPositionensummenBerechner
+    {
+        void BerechneUndAktualisiereSummen(Beleg beleg);
+    }
+}

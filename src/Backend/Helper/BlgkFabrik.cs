@@ -1,0 +1,7 @@
+namespace GlobaleDefinitionen
+{
+    public interface IBlgkFabrik
+    {
+        Blgk ErstelleKopie(Blgk original);
+    }
+}

@@ -1,0 +1,7 @@
+namespace GlobaleDefinitionen
+{
+    public interface ISelectable
+    {
+        bool Ausgewaehlt { get; set; }
+    }
+}

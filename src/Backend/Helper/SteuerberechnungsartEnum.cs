@@ -1,0 +1,8 @@
+namespace GlobaleDefinitionen
+{
+    public enum SteuerBerechnungsartEnum
+    {
+        AufGrundlageDerEinzelpreise = 0,
+        AufGrundlageDesGesamtbrutto = 1
+    }
+}

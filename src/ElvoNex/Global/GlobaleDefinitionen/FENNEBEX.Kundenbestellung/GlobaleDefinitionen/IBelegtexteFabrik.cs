@@ -1,0 +1,10 @@
+namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.GlobaleDefinitionen
+{
+    using global::GlobaleDefinitionen;
+
+    public interface IBelegtexteFabrik
+    {
+        Blgt ErstelleKopie(Blgt original);
+
+    }
+}

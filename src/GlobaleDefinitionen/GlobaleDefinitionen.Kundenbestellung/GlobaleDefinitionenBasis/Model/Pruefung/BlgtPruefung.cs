@@ -1,0 +1,12 @@
+namespace GlobaleDefinitionen
+{
+    public class BlgtPruefung:PruefungBasis<Blgt>
+    {
+        public override FehlerObjekt FuehrePruefungenDurch(Blgt element, string propertyName)
+        {
+            var  fehlerObjekt = new FehlerObjekt(); 
+
+            return fehlerObjekt;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GlobaleDefinitionen
+{
+    public class BlrpPruefung:PruefungBasis<Blrp>
+    {
+        public override FehlerObjekt FuehrePruefungenDurch(Blrp element, string propertyName)
+        {
+            var  fehlerObjekt = new FehlerObjekt(); 
+
+            return fehlerObjekt;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GlobaleDefinitionen
+{
+    public class BlzePruefung:PruefungBasis<Blze>
+    {
+        public override FehlerObjekt FuehrePruefungenDurch(Blze element, string propertyName)
+        {
+            var  fehlerObjekt = new FehlerObjekt(); 
+
+            return fehlerObjekt;
+        }
+    }
+}
