@@ -1,0 +1,7 @@
+namespace GlobaleDefinitionen
+{
+    public interface INettoBruttoBerechner
+    {
+        decimal BerechneNettoMitRundung(decimal mwstSatz, decimal brutto);
+    }
+}

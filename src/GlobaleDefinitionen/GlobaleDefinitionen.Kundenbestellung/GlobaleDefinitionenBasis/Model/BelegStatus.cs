@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Der Status eines Belegs (blgk_status).
+    /// </summary>
+    public enum BelegStatus
+    {
+        Eingetragen = 0
+    }
+}

@@ -1,0 +1,9 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Eine Belegart.
+    /// </summary>
+    public class Blga
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Ein Mailkonto.
+    /// </summary>
+    public class Mkto
+    {
+    }
+}

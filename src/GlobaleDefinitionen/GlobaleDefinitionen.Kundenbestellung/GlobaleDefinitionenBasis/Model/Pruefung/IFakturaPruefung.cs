@@ -1,0 +1,9 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Die Prüfung einer Faktura.
+    /// </summary>
+    public interface IFakturaPruefung
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Kennzeichnet eine Abbildung (Entität).
+    /// </summary>
+    public interface IAbbildung
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace GlobaleDefinitionen
+{
+    public enum ErgebnisStatusEnum
+    {
+        Ok,
+        Fehler,
+        Exception
+    }
+}

@@ -1,0 +1,9 @@
+namespace ElvoNex.Datenzugriff
+{
+    /// <summary>
+    /// Der Datenbankzugriff, den der Server des Aufrufers in seine Dienste reicht.
+    /// </summary>
+    public interface IDbZugriff
+    {
+    }
+}

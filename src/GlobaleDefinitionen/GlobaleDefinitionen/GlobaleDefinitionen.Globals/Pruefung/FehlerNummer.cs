@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Die Nummern besonderer Fehler.
+    /// </summary>
+    public enum FehlerNummer
+    {
+        SchluesselNichtVorhanden
+    }
+}
