@@ -24,7 +24,7 @@ namespace GlobaleDefinitionen
             }
 
 
-            if (propertyName == "blgp_key_anr" || string.IsNullOrEmpty(propertyName))
+            if (propertyName == "blgp_anr" || string.IsNullOrEmpty(propertyName))
             {
                 if (string.IsNullOrEmpty(element.blgp_anr))
                 {
