@@ -43,6 +43,8 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.Tests
             var pruefung = new BelegPruefung();
             Assert.Equal(string.Empty, beleg.Error);
             Assert.True(pruefung.SindDieDatenValide(beleg));
+            Assert.True(pruefung.SindDieBelegkopfdatenValide(beleg.Kopf));
+            Assert.True(pruefung.SindDiePositionsdatenValide(beleg.Positionen[0]));
 
             beleg.Kopf.blgk_zaar_zahlungsart = 0;
             beleg.Positionen[0].blgp_menge = 0;
