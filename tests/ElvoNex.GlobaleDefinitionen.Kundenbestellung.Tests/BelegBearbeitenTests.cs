@@ -34,6 +34,20 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.Tests
         }
 
         [Fact]
+        public void AddPosition_DiePositionWaehltDenBelegUndMachtIhnBearbeitet()
+        {
+            var beleg = _Beleg();
+            var position = new Blgp { blgp_menge = 1, Status = ElementStatus.Geladen };
+            beleg.Status = ElementStatus.Geladen;
+            beleg.AddPosition(position);
+
+            position.Ausgewaehlt = true;
+            Assert.True(beleg.Ausgewaehlt);
+            position.blgp_menge = 2;
+            Assert.Equal(ElementStatus.Bearbeitet, beleg.Status);
+        }
+
+        [Fact]
         public void SetzeBelegAufErledigt_ErledigtDieAusgewaehltenUndZuletztDenKopf()
         {
             var erste = new Blgp { Ausgewaehlt = true };
@@ -126,6 +140,39 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.Tests
             Assert.Equal(string.Empty, ohneKunde.KundeAnzeigeText);
             Assert.Null(ohneKunde.Rechnungsanschrift.blan_name1);
             Assert.Equal(0m, ohneKunde.Kopf.blgk_kund_kreditlimit);
+        }
+
+        [Fact]
+        public void KundeAnzeigeText_OhneAnschriftLeerUndNachDerAnschriftIhrText()
+        {
+            var beleg = new Beleg();
+            beleg.Kopf.blgk_kund_kund = 1234;
+            beleg.Rechnungsanschrift = null;
+            beleg.Lieferanschrift = null;
+            Assert.Equal(string.Empty, beleg.KundeAnzeigeText);
+            Assert.Equal(string.Empty, beleg.KundeAnzeigeTextLieferAnschrift);
+
+            beleg.Rechnungsanschrift = new Blan { blan_firma = "Sport GmbH" };
+            beleg.Kopf.blgk_kund_kund_lieferanschrift = 1234;
+            beleg.Lieferanschrift = new Blan { blan_firma = "Lager GmbH" };
+            Assert.Equal("1234 Sport GmbH", beleg.KundeAnzeigeText);
+            Assert.Equal("1234 Lager GmbH", beleg.KundeAnzeigeTextLieferAnschrift);
+        }
+
+        [Fact]
+        public void KundeAnzeigeText_LeerenOhneAnschriftSetztDenKundenZurueck()
+        {
+            var beleg = new Beleg();
+            beleg.Kopf.blgk_key_kund = 5;
+            beleg.Kopf.blgk_key_kund_lieferanschrift = 6;
+            beleg.Rechnungsanschrift = null;
+            beleg.Lieferanschrift = null;
+
+            beleg.KundeAnzeigeText = string.Empty;
+            beleg.KundeAnzeigeTextLieferAnschrift = string.Empty;
+            Assert.Equal(0, beleg.Kopf.blgk_key_kund);
+            Assert.Null(beleg.Kopf.blgk_key_kund_lieferanschrift);
+            Assert.Equal(string.Empty, beleg.KundeAnzeigeText);
         }
 
         private static Beleg _VergleichsBeleg()

@@ -230,5 +230,31 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.Tests
             Assert.Equal(0m, kopf.blgk_summe_bezahlt);
             Assert.Equal(0, kopf.blgk_anzahl_zahlungen);
         }
+
+        [Fact]
+        public void AktualisiereSummen_MitZahlungenVomServer_SummiertIhreBetraege()
+        {
+            var kopf = new Blgk();
+            var vomServer = DatenvertragHelfer.UeberDenVertrag(new ObservableCollection<Blze> { new Blze { blze_betrag = 50.25m, blze_belegnummer = "Z-1" } });
+
+            new BelegZahlungssummenBerechner().AktualisiereSummen(kopf, vomServer);
+            Assert.Equal(50.25m, kopf.blgk_summe_bezahlt);
+            Assert.Equal("Z-1", vomServer[0].blze_belegnummer);
+        }
+
+        [Fact]
+        public void Zahlung_BelegAnzeigeTextFolgtDerBelegnummerUndAendertNichtDieGleichheit()
+        {
+            var zahlung = new Blze();
+            var gleich = new Blze { blze_belegnummer = "Z-2" };
+            Assert.Equal(string.Empty, zahlung.BelegAnzeigeText);
+
+            zahlung.blze_belegnummer = "Z-1";
+            Assert.Equal("Z-1", zahlung.BelegAnzeigeText);
+            zahlung.blze_belegnummer = "Z-2";
+            Assert.Equal("Z-2", zahlung.BelegAnzeigeText);
+            Assert.True(zahlung.Equals(gleich));
+            Assert.Equal(gleich.GetHashCode(), zahlung.GetHashCode());
+        }
     }
 }

@@ -82,6 +82,17 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.Tests
         }
 
         [Fact]
+        public void Faelligkeit_MitMahnstufenVomServer_ZaehltDieFristIhrerStufe()
+        {
+            var vomServer = DatenvertragHelfer.UeberDenVertrag(_Mahnstufen());
+            var pruefer = new MahnungsErstellerPruefer();
+
+            Assert.Equal(ErgebnisStatusEnum.Fehler, pruefer.KoennenMahnungenErstelltWerdenFuer(_Parameter, new[] { _Rechnung() }, vomServer, new DateTime(2026, 3, 26)).Status);
+            Assert.Equal(ErgebnisStatusEnum.Ok, pruefer.KoennenMahnungenErstelltWerdenFuer(_Parameter, new[] { _Rechnung() }, vomServer, new DateTime(2026, 3, 27)).Status);
+            Assert.Equal(10m, vomServer[1].mast_gebuehr);
+        }
+
+        [Fact]
         public void KannFakturaAlsMahnungFortgefuehrtWerden_NurOffeneGedruckteVeroeffentlichteUnerledigteRechnungen()
         {
             var pruefer = new MahnungsErstellerPruefer();

@@ -32,7 +32,7 @@ namespace GlobaleDefinitionen
 		public override string Bezeichnung { get { return String.Empty; } }
 		string _BelegAnzeigeText;
 		[IgnoreDataMember]
-		public string BelegAnzeigeText { get { return _BelegAnzeigeText ?? (_BelegAnzeigeText = String.IsNullOrWhiteSpace(_blze_belegnummer) ? String.Empty : _blze_belegnummer); } set { _BelegAnzeigeText = value; this.RaisePropertyChanged("BelegAnzeigeText"); } }
+		public string BelegAnzeigeText { get { return _BelegAnzeigeText ?? (String.IsNullOrWhiteSpace(_blze_belegnummer) ? String.Empty : _blze_belegnummer); } set { _BelegAnzeigeText = value; this.RaisePropertyChanged("BelegAnzeigeText"); } }
 		#endregion Properties
 
 		#region Equatable
@@ -106,6 +106,7 @@ namespace GlobaleDefinitionen
 		}
 
 		private byte _blze_mandant;
+		[DataMember]
 		public byte blze_mandant
 		{
 			get { return _blze_mandant; }
@@ -115,6 +116,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private int _blze_key_blgk;
+		[DataMember]
 		public int blze_key_blgk
 		{
 			get { return _blze_key_blgk; }
@@ -124,6 +126,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private int _blze_key_blze;
+		[DataMember]
 		public int blze_key_blze
 		{
 			get { return _blze_key_blze; }
@@ -133,6 +136,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private DateTime _blze_buchdat;
+		[DataMember]
 		public DateTime blze_buchdat
 		{
 			get { return _blze_buchdat; }
@@ -143,6 +147,7 @@ namespace GlobaleDefinitionen
 		}
 		private string _blze_buchtext;
 		[StringLaenge(30)]
+		[DataMember]
 		public string blze_buchtext
 		{
 			get { return _blze_buchtext; }
@@ -153,6 +158,7 @@ namespace GlobaleDefinitionen
 		}
 		private string _blze_infotext;
 		[StringLaenge(100)]
+		[DataMember]
 		public string blze_infotext
 		{
 			get { return _blze_infotext; }
@@ -162,6 +168,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private decimal? _blze_betrag;
+		[DataMember]
 		public decimal? blze_betrag
 		{
 			get { return _blze_betrag; }
@@ -171,6 +178,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private decimal? _blze_fortgefuehrter_betrag;
+		[DataMember]
 		public decimal? blze_fortgefuehrter_betrag
 		{
 			get { return _blze_fortgefuehrter_betrag; }
@@ -181,6 +189,7 @@ namespace GlobaleDefinitionen
 		}
 		private string _blze_belegnummer;
 		[StringLaenge(25)]
+		[DataMember]
 		public string blze_belegnummer
 		{
 			get { return _blze_belegnummer; }
@@ -190,6 +199,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private short _blze_editor;
+		[DataMember]
 		public short blze_editor
 		{
 			get { return _blze_editor; }
@@ -199,6 +209,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private DateTime _blze_editdat;
+		[DataMember]
 		public DateTime blze_editdat
 		{
 			get { return _blze_editdat; }
@@ -208,6 +219,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private bool _blze_ist_anzahlung;
+		[DataMember]
 		public bool blze_ist_anzahlung
 		{
 			get { return _blze_ist_anzahlung; }

@@ -39,6 +39,7 @@ namespace GlobaleDefinitionen
 		}
 
 		private byte _mast_mandant;
+		[DataMember]
 		public byte mast_mandant
 		{
 			get { return _mast_mandant; }
@@ -48,6 +49,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private byte _mast_stufe;
+		[DataMember]
 		public byte mast_stufe
 		{
 			get { return _mast_stufe; }
@@ -57,6 +59,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private short _mast_frist;
+		[DataMember]
 		public short mast_frist
 		{
 			get { return _mast_frist; }
@@ -66,6 +69,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private decimal _mast_ueberziehungszinsen;
+		[DataMember]
 		public decimal mast_ueberziehungszinsen
 		{
 			get { return _mast_ueberziehungszinsen; }
@@ -75,6 +79,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private decimal _mast_gebuehr;
+		[DataMember]
 		public decimal mast_gebuehr
 		{
 			get { return _mast_gebuehr; }
@@ -84,6 +89,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private bool _mast_zahlungshistorie;
+		[DataMember]
 		public bool mast_zahlungshistorie
 		{
 			get { return _mast_zahlungshistorie; }
@@ -93,6 +99,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private short _mast_editor;
+		[DataMember]
 		public short mast_editor
 		{
 			get { return _mast_editor; }
@@ -102,6 +109,7 @@ namespace GlobaleDefinitionen
 			}
 		}
 		private DateTime _mast_editdat;
+		[DataMember]
 		public DateTime mast_editdat
 		{
 			get { return _mast_editdat; }

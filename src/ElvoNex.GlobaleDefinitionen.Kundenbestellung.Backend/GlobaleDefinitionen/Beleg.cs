@@ -114,8 +114,8 @@ namespace GlobaleDefinitionen
             {
                 if (_Rechnungsanschrift == null)
                 {
-                    _KundeAnzeigeText = string.Empty;
-                    return _KundeAnzeigeText;
+                    _KundeAnzeigeText = null;
+                    return string.Empty;
                 }
                 return _KundeAnzeigeText ?? (_KundeAnzeigeText = _ErmittleAnzeigetextRechnungsanschrift());
             }
@@ -127,8 +127,8 @@ namespace GlobaleDefinitionen
                     _KundeAnzeigeText = _KundeAnzeigeText.DefaultValue();
                     _Kopf.blgk_key_kund = _Kopf.blgk_key_kund.DefaultValue();
                     _Kopf.blgk_kund_kund = _Kopf.blgk_kund_kund.DefaultValue();
-                    _Rechnungsanschrift.blan_name1 = _Rechnungsanschrift.blan_name1.DefaultValue();
-                    _Rechnungsanschrift.blan_name2 = _Rechnungsanschrift.blan_name2.DefaultValue();
+                    Rechnungsanschrift.blan_name1 = Rechnungsanschrift.blan_name1.DefaultValue();
+                    Rechnungsanschrift.blan_name2 = Rechnungsanschrift.blan_name2.DefaultValue();
                 }
                 RaisePropertyChanged();
             }
@@ -198,8 +198,8 @@ namespace GlobaleDefinitionen
             {
                 if (_Lieferanschrift == null)
                 {
-                    _KundeAnzeigeTextLieferAnschrift = string.Empty;
-                    return _KundeAnzeigeTextLieferAnschrift;
+                    _KundeAnzeigeTextLieferAnschrift = null;
+                    return string.Empty;
                 }
                 return _KundeAnzeigeTextLieferAnschrift ?? (_KundeAnzeigeTextLieferAnschrift = _ErmittleAnzeigetextLieferanschrift());
             }
@@ -211,8 +211,8 @@ namespace GlobaleDefinitionen
                     _KundeAnzeigeTextLieferAnschrift = _KundeAnzeigeTextLieferAnschrift.DefaultValue();
                     _Kopf.blgk_key_kund_lieferanschrift = _Kopf.blgk_key_kund_lieferanschrift.DefaultValue();
                     _Kopf.blgk_kund_kund_lieferanschrift = _Kopf.blgk_kund_kund_lieferanschrift.DefaultValue();
-                    _Lieferanschrift.blan_name1 = _Lieferanschrift.blan_name1.DefaultValue();
-                    _Lieferanschrift.blan_name2 = _Lieferanschrift.blan_name2.DefaultValue();
+                    Lieferanschrift.blan_name1 = Lieferanschrift.blan_name1.DefaultValue();
+                    Lieferanschrift.blan_name2 = Lieferanschrift.blan_name2.DefaultValue();
                 }
                 RaisePropertyChanged();
             }
@@ -555,6 +555,9 @@ namespace GlobaleDefinitionen
         public void AddPosition(Blgp position)
         {
             Positionen.Add(position);
+            position.PropertyChanged += _AktualisiereFaelligeSumme;
+            position.PropertyChanged += SetzeBelegStatusBeiPositionsAenderung;
+            position.PropertyChanged += _AktualisiereIstAusgewaelt;
         }
 
         public void KundeBankDatenInBelegkopfEintragen(Bank kundeBank)

@@ -6,10 +6,12 @@ namespace GlobaleDefinitionen
     using System.Linq;
     using System.Linq.Expressions;
     using System.Runtime.CompilerServices;
+    using System.Runtime.Serialization;
 
     /// <summary>
     /// Basis aller Abbildungen (Entitäten): Änderungsbenachrichtigung, Status, Auswahl und Fehlermeldungen der Prüfung.
     /// </summary>
+    [DataContract(IsReference = true)]
     public abstract class AbbildungBasis : INotifyPropertyChanged, IAbbildung
     {
         private bool _Ausgewaehlt;
@@ -28,6 +30,7 @@ namespace GlobaleDefinitionen
         /// <summary>
         /// Der Bearbeitungsstatus der Abbildung.
         /// </summary>
+        [DataMember]
         public ElementStatus Status { get; set; }
 
         /// <summary>
