@@ -416,7 +416,7 @@ namespace GlobaleDefinitionen
             get { return _Positionen; }
             set
             {
-                _UnbidPositionenPropertyChangedEvents();
+                _UnbindPositionenPropertyChangedEvents();
 
                 _Positionen = value;
 
@@ -435,11 +435,11 @@ namespace GlobaleDefinitionen
             {
                 pos.PropertyChanged += _AktualisiereFaelligeSumme;
                 pos.PropertyChanged += SetzeBelegStatusBeiPositionsAenderung;
-                pos.PropertyChanged += _AktualisiereIstAusgewaelt;
+                pos.PropertyChanged += _AktualisiereIstAusgewaehlt;
             }
         }
 
-        private void _UnbidPositionenPropertyChangedEvents()
+        private void _UnbindPositionenPropertyChangedEvents()
         {
             if (_Positionen == null)
             {
@@ -449,11 +449,11 @@ namespace GlobaleDefinitionen
             {
                 pos.PropertyChanged -= _AktualisiereFaelligeSumme;
                 pos.PropertyChanged -= SetzeBelegStatusBeiPositionsAenderung;
-                pos.PropertyChanged -= _AktualisiereIstAusgewaelt; 
+                pos.PropertyChanged -= _AktualisiereIstAusgewaehlt; 
             }
         }
 
-        private void _AktualisiereIstAusgewaelt(object sender, PropertyChangedEventArgs e)
+        private void _AktualisiereIstAusgewaehlt(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName != "Ausgewaehlt" || _AusgewaehltAusBeleg)
             {
@@ -557,7 +557,7 @@ namespace GlobaleDefinitionen
             Positionen.Add(position);
             position.PropertyChanged += _AktualisiereFaelligeSumme;
             position.PropertyChanged += SetzeBelegStatusBeiPositionsAenderung;
-            position.PropertyChanged += _AktualisiereIstAusgewaelt;
+            position.PropertyChanged += _AktualisiereIstAusgewaehlt;
         }
 
         public void KundeBankDatenInBelegkopfEintragen(Bank kundeBank)

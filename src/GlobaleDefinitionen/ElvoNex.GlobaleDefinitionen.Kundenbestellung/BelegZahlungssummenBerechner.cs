@@ -15,10 +15,10 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
                 return;
             }
 
-            this.AktuallisiereSumme(belegkopf, belegZahlungen);
+            this.AktualisiereSumme(belegkopf, belegZahlungen);
         }
 
-        private void AktuallisiereSumme(Blgk belegkopf, IList<Blze> belegZahlungen)
+        private void AktualisiereSumme(Blgk belegkopf, IList<Blze> belegZahlungen)
         {
             SummiereZahlungen(belegkopf, belegZahlungen);
             this.AktualisiereAnzahlderZahlungen(belegkopf, belegZahlungen);

@@ -85,9 +85,9 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
 
         private void _AktualisiereDieSummenDerPreiseImKopf()
         {
-            foreach (Blgp Position in _Beleg.Positionen)
+            foreach (Blgp position in _Beleg.Positionen)
             {
-                _AddiereDieAktuellePositionAufDenKopf(Position);
+                _AddiereDieAktuellePositionAufDenKopf(position);
             }
 
             _BestimmeBelegsummenHelper();

@@ -123,7 +123,7 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.GlobaleDefinitionen
 
         private void _BerechneZusatzkosten(Beleg mutterBeleg)
         {
-            decimal VersandkostenMwstWert = mutterBeleg.Kopf.blgk_reva_revk * 100 / (100 + mutterBeleg.Kopf.blgk_versandkosten_mwst_proz);
+            decimal VersandkostenNetto = mutterBeleg.Kopf.blgk_reva_revk * 100 / (100 + mutterBeleg.Kopf.blgk_versandkosten_mwst_proz);
 
             decimal VersandkostenBrutto = mutterBeleg.Kopf.blgk_reva_revk;
             decimal SummeVkBrutto = mutterBeleg.Kopf.blgk_summe_vk_ist_brutto;
@@ -131,7 +131,7 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.GlobaleDefinitionen
             decimal SummeBezahlt = mutterBeleg.Kopf.blgk_summe_bezahlt;
 
             _UeberziehungsKostenBrutto = (SummeVkBrutto + VersandkostenBrutto - SummeBezahlt) * _Ueberziehungszinsen;
-            _UeberziehungsKostenNetto = (SummeVkNetto + VersandkostenMwstWert - SummeBezahlt) * _Ueberziehungszinsen;
+            _UeberziehungsKostenNetto = (SummeVkNetto + VersandkostenNetto - SummeBezahlt) * _Ueberziehungszinsen;
 
             _ZusatzkostenBrutto = _Mahngebuehren + _UeberziehungsKostenBrutto;
             _ZusatzkostenNetto = _ZusatzkostenBrutto;
