@@ -145,7 +145,7 @@ namespace GlobaleDefinitionen
             {
                 _KundeAnzeigeText = string.Empty;
                 Rechnungsanschrift = null;
-                Kopf.blgk_kund_kreditlimit = new decimal(0);
+                Kopf.blgk_kund_kreditlimit = 0;
             }
             else
             {

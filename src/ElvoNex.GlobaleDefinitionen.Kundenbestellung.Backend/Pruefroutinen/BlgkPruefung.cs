@@ -46,11 +46,11 @@ namespace GlobaleDefinitionen
             }
             if (propertyName == "blgk_reva_revk" || String.IsNullOrEmpty(propertyName))
             {
-                if(kopf.blgk_key_blga != (int)BelegArtEnum.Gutschrift && (kopf.blgk_reva_revk) < 0)
+                if(kopf.blgk_key_blga != (int)BelegArtEnum.Gutschrift && kopf.blgk_reva_revk < 0)
                 {
                     fehler.Add(StaticsResourcen.Resourcen["Die_Versandkosten_sind_ungueltig"]);
                 }
-                else if(kopf.blgk_key_blga == (int)BelegArtEnum.Gutschrift && (kopf.blgk_reva_revk) > 0)
+                else if(kopf.blgk_key_blga == (int)BelegArtEnum.Gutschrift && kopf.blgk_reva_revk > 0)
                 {
                     fehler.Add(StaticsResourcen.Resourcen["Die_Versandkosten_sind_ungueltig"]);
                 }

@@ -159,7 +159,7 @@ namespace GlobaleDefinitionen
         {
             get
             {
-                var schluessel = (int)Kopf.blgk_kund_benachrichtigung.GetValueOrDefault((short)0);
+                var schluessel = Kopf.blgk_kund_benachrichtigung.GetValueOrDefault();
                 return this.BenachrichtigungsListe.Where((x, index) => index == schluessel).FirstOrDefault().Anzeigetext;
             }
         }
@@ -261,12 +261,12 @@ namespace GlobaleDefinitionen
 
         public string Error
         {
-            get { return base.ErmittleFehlermeldung(String.Empty, _Pruefung, (IAbbildung)this); }
+            get { return base.ErmittleFehlermeldung(String.Empty, _Pruefung, this); }
         }
 
         public string this[string columnName]
         {
-            get { return base.ErmittleFehlermeldung(columnName, _Pruefung, (IAbbildung)this); }
+            get { return base.ErmittleFehlermeldung(columnName, _Pruefung, this); }
         }
         #endregion
 

@@ -527,12 +527,12 @@ namespace GlobaleDefinitionen
 
         public string Error
         {
-            get { return base.ErmittleFehlermeldung(String.Empty, _Pruefung, (IAbbildung)this); }
+            get { return base.ErmittleFehlermeldung(String.Empty, _Pruefung, this); }
         }
 
         public string this[string columnName]
         {
-            get { return base.ErmittleFehlermeldung(columnName, _Pruefung, (IAbbildung)this); }
+            get { return base.ErmittleFehlermeldung(columnName, _Pruefung, this); }
         }
         #endregion
 

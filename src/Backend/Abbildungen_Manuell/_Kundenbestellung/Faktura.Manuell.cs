@@ -118,7 +118,7 @@ namespace GlobaleDefinitionen
         {
             get
             {
-                if ((Kopf.blgk_erledigt))
+                if (Kopf.blgk_erledigt)
                 {
                     return 0;
                 }

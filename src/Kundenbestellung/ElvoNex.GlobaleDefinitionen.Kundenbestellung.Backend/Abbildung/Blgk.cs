@@ -46,12 +46,12 @@ namespace GlobaleDefinitionen
 
         public DateTime? Druckdatum
         {
-            get { return blgk_druckdatum.HasValue ? (DateTime?)blgk_druckdatum.Value.Date : blgk_druckdatum; }
+            get { return blgk_druckdatum.HasValue ? blgk_druckdatum.Value.Date : blgk_druckdatum; }
         }
 
         public DateTime? Mahndatum
         {
-            get { return blgk_mahndatum.HasValue ? (DateTime?)blgk_mahndatum.Value.Date : blgk_mahndatum; }
+            get { return blgk_mahndatum.HasValue ? blgk_mahndatum.Value.Date : blgk_mahndatum; }
         }
 
         public DateTime Reportdatum
@@ -220,7 +220,7 @@ namespace GlobaleDefinitionen
         public BelegStatus BelegStatus
         {
             get { return (BelegStatus)Enum.Parse(typeof(BelegStatus), blgk_status.ToString(), true); }
-            set { blgk_status = ((byte)value); }
+            set { blgk_status = (byte)value; }
         }
 
         [IgnoreDataMember]
@@ -1719,7 +1719,7 @@ namespace GlobaleDefinitionen
         public override void AktualisiereZuletztgeaendert(ServerParameter serverParameter)
         {
             blgk_editdat = DateTime.Now;
-            blgk_editor = (serverParameter.Editor);
+            blgk_editor = serverParameter.Editor;
         }
 
         protected override void OnPropertyChangedFuerLookupFelder(object sender, PropertyChangedEventArgs e)
