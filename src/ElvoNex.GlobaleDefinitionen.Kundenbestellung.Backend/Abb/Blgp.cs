@@ -1502,12 +1502,12 @@ namespace GlobaleDefinitionen
             get
             {
                 // Sets ausgenommen
-                if (RabattTyp == RabattTyp.PreisEAN_Prozent_GGR && _blgp_setnr == 0)
+                if (RabattTyp == RabattTyp.PreisEAN_Prozent_GGR && _blgp_setnr == Konstanten.NichtTeilVonSet)
                 {
                     // bei Druck/Reports, wenn Kennung 2, dann immer den VkAkt nehmen!
                     return VkAktGesNetto;
                 }
-                if (_blgp_setnr == 0)
+                if (_blgp_setnr == Konstanten.NichtTeilVonSet)
                 {
                     return VkIstGesNetto;
                 }
@@ -1530,12 +1530,12 @@ namespace GlobaleDefinitionen
             get
             {
                 // Sets ausgenommen
-                if (RabattTyp == RabattTyp.PreisEAN_Prozent_GGR && _blgp_setnr == 0)
+                if (RabattTyp == RabattTyp.PreisEAN_Prozent_GGR && _blgp_setnr == Konstanten.NichtTeilVonSet)
                 {
                     // bei Druck/Reports, wenn Kennung 2, dann immer den VkAkt nehmen!
                     return VkAktGesBrutto;
                 }
-                if (_blgp_setnr == 0)
+                if (_blgp_setnr == Konstanten.NichtTeilVonSet)
                 {
                     return VkIstGesBrutto;
                 }

@@ -53,19 +53,19 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
 
         private decimal _ErmittleAktSummeBrutto(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr == 0 && x.Status != ElementStatus.Geloescht).Select(s => s.VkAktGesBrutto);
+            var summe = positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkAktGesBrutto);
             return summe.Sum();
         }
 
         private decimal _ErmittleAktSummeBruttoSet(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr != 0 && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto);
+            var summe = positionen.Where(x => x.blgp_setnr != Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto);
             return summe.Sum();
         }
 
         private decimal _ErmittleIstSummeBrutto(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr == 0 && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto);
+            var summe = positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto);
             return summe.Sum();
         }
     }

@@ -60,13 +60,13 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
 
         private decimal ErmittleAktSummeNetto(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr == 0 && x.Status != ElementStatus.Geloescht).Select(s => s.VkAktGesNetto);
+            var summe = positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkAktGesNetto);
             return summe.Sum();
         }
 
         private decimal _ErmittleIstSummeNetto(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr == 0 && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesNetto);
+            var summe = positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesNetto);
             return summe.Sum();
         }
 

@@ -96,7 +96,7 @@ namespace GlobaleDefinitionen
         {
             get
             {
-                return (blgk_steuer == 0 ? GesamtVkIstNettoMitVersandkosten : blgk_summe_vk_ist_brutto + blgk_reva_revk); // versand im brutto
+                return ((SteuerEnum)blgk_steuer == SteuerEnum.Ohne ? GesamtVkIstNettoMitVersandkosten : blgk_summe_vk_ist_brutto + blgk_reva_revk); // versand im brutto
             }
         }
 
@@ -111,7 +111,7 @@ namespace GlobaleDefinitionen
         {
             get
             {
-                return (blgk_steuer == 0 ? GesamtVkIstNettoMitZusatzkosten : blgk_summe_vk_ist_brutto + blgk_reva_revk + blgk_zusatzkosten_brutto); // versand und zusaetzliche kosten im brutto
+                return ((SteuerEnum)blgk_steuer == SteuerEnum.Ohne ? GesamtVkIstNettoMitZusatzkosten : blgk_summe_vk_ist_brutto + blgk_reva_revk + blgk_zusatzkosten_brutto); // versand und zusaetzliche kosten im brutto
             }
         }
 
@@ -130,7 +130,7 @@ namespace GlobaleDefinitionen
         [IgnoreDataMember]
         public decimal GesamtRabattBrutto
         {
-            get { return (blgk_steuer == 0 ? GesamtRabattNetto : blgk_summe_vk_akt_brutto - blgk_summe_vk_ist_brutto); }
+            get { return ((SteuerEnum)blgk_steuer == SteuerEnum.Ohne ? GesamtRabattNetto : blgk_summe_vk_akt_brutto - blgk_summe_vk_ist_brutto); }
         }
 
         [IgnoreDataMember]
