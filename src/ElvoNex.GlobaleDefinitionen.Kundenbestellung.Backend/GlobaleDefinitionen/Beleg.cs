@@ -461,8 +461,7 @@ namespace GlobaleDefinitionen
             }
             _AusgewaehltAusPos = true;
 
-            var selektierteElement = _Positionen.FirstOrDefault(x => x.Ausgewaehlt) != null;
-            Ausgewaehlt = selektierteElement;
+            Ausgewaehlt = _Positionen.FirstOrDefault(x => x.Ausgewaehlt) != null;
 
             _AusgewaehltAusPos = false;
         }

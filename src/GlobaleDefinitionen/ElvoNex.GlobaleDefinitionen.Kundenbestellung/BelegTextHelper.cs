@@ -63,7 +63,7 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
                 plz = string.Format("{0}-{1}", beleg.Lieferanschrift.blan_land, plz);
             }
 
-            var vollstaendigeLieferadresse = string.Format(
+            return string.Format(
                 "{0}{1}<br>{2} {3}<br>{4} {5}",
                 beleg.Lieferanschrift.blan_name1,
                 string.IsNullOrEmpty(beleg.Lieferanschrift.blan_name2) ? string.Empty : " " + beleg.Lieferanschrift.blan_name2,
@@ -71,7 +71,6 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
                 beleg.Lieferanschrift.blan_hausnummer,
                 plz,
                 beleg.Lieferanschrift.blan_ort);
-            return vollstaendigeLieferadresse;
         }
 
         public List<Filterkriterium> ErstelleFilterFuerBelegTexte(int blgkKeyBlgk)
@@ -83,9 +82,7 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
                 Tabellenfeld = "blgt_key_blgk",
                 Wert = string.Join(",", blgkKeyBlgk),
             };
-            var filterkriterien = new List<Filterkriterium> { filterFuerBlgkKeyBlgk };
-
-            return filterkriterien;
+            return new List<Filterkriterium> { filterFuerBlgkKeyBlgk };
         }
     }
 }

@@ -28,16 +28,14 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
             var summeIstBrutto = positionen.Where(x => x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto).Sum();
             var summeAktBrutto = this._ErmittleAktSummeBrutto(positionen) + this._ErmittleAktSummeBruttoSet(positionen);
             var proz = _GesamtRabattProzent(summeAktBrutto, summeIstBrutto);
-            var rabattAufgerundet = Math.Round(proz, 1);
-            return rabattAufgerundet;
+            return Math.Round(proz, 1);
         }
 
         protected override decimal _BerechneGesamtRabattWert(IEnumerable<Blgp> positionen)
         {
             var summeIstBrutto = this._ErmittleIstSummeBrutto(positionen);
             var summeAktBrutto = this._ErmittleAktSummeBrutto(positionen);
-            var rabattBrutto = summeIstBrutto - summeAktBrutto;
-            return rabattBrutto;
+            return summeIstBrutto - summeAktBrutto;
         }
 
         protected override decimal _BerechneGruppierteAnzahlungBrutto(IEnumerable<Blze> zahlungen)
@@ -47,26 +45,22 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
                 return 0;
             }
 
-            var betrag = zahlungen.Sum(x => x.blze_betrag).Value;
-            return betrag;
+            return zahlungen.Sum(x => x.blze_betrag).Value;
         }
 
         private decimal _ErmittleAktSummeBrutto(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkAktGesBrutto);
-            return summe.Sum();
+            return positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkAktGesBrutto).Sum();
         }
 
         private decimal _ErmittleAktSummeBruttoSet(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr != Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto);
-            return summe.Sum();
+            return positionen.Where(x => x.blgp_setnr != Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto).Sum();
         }
 
         private decimal _ErmittleIstSummeBrutto(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto);
-            return summe.Sum();
+            return positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesBrutto).Sum();
         }
     }
 }

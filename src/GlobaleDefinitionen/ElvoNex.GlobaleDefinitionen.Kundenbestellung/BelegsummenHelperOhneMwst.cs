@@ -8,15 +8,12 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
     {
         protected override decimal _BerechneGesamtRechnungssummeMitZusatzkosten(Blgk belegKopf)
         {
-            var summeInklZusatzkosten = belegKopf.blgk_summe_vk_ist_netto + belegKopf.VersandkostenNetto + belegKopf.blgk_zusatzkosten_netto;
-
-            return summeInklZusatzkosten;
+            return belegKopf.blgk_summe_vk_ist_netto + belegKopf.VersandkostenNetto + belegKopf.blgk_zusatzkosten_netto;
         }
 
         protected override decimal _BerechneSummeFuerSkonto(Blgk belegKopf)
         {
-            var summe = belegKopf.blgk_summe_vk_ist_netto + belegKopf.VersandkostenNetto;
-            return summe;
+            return belegKopf.blgk_summe_vk_ist_netto + belegKopf.VersandkostenNetto;
         }
 
         protected override decimal _BerechneSummeInklMwst(Beleg beleg)
@@ -26,10 +23,8 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
 
         protected override decimal _BerechneGesamtRechnungssummeOhneZusatzkosten(Beleg beleg)
         {
-            var gesamtRechnungssumme =
-                this.MwStPositionen.Where(x => !x.IstZahlung).Sum(x => x.Netto) +
+            return this.MwStPositionen.Where(x => !x.IstZahlung).Sum(x => x.Netto) +
                 beleg.Kopf.VersandkostenNetto;
-            return gesamtRechnungssumme;
         }
     }
 }

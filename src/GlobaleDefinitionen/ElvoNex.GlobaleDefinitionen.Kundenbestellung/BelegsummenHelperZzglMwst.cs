@@ -21,8 +21,7 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
 
             //KEY (GroupBy) = Mwst Wert
             var netto = positionen.Where(x => x.Status != ElementStatus.Geloescht).Sum(p => p.blgp_menge * p.blgp_vk_ist_netto);
-            var brutto = this._BerechneBrutto(netto, mwstProz);
-            return brutto;
+            return this._BerechneBrutto(netto, mwstProz);
         }
 
         protected override decimal _BerechneGruppierteNettoSumme(SteuerBerechnungsartEnum steuerBerechnungsart, IGrouping<decimal, Blgp> position)
@@ -35,16 +34,14 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
             var summeIstNetto = this._ErmittleIstSummeNetto(positionen);
             var summeAktNetto = this.ErmittleAktSummeNetto(positionen);
             var proz = _GesamtRabattProzent(summeAktNetto, summeIstNetto);
-            var rabattAufgerundet = Math.Round(proz, 1);
-            return rabattAufgerundet;
+            return Math.Round(proz, 1);
         }
 
         protected override decimal _BerechneGesamtRabattWert(IEnumerable<Blgp> positionen)
         {
             var summeIstNetto = this._ErmittleIstSummeNetto(positionen);
             var summeAktNetto = this.ErmittleAktSummeNetto(positionen);
-            var rabattNetto = summeIstNetto - summeAktNetto;
-            return rabattNetto;
+            return summeIstNetto - summeAktNetto;
         }
 
         protected override decimal _BerechneGruppierteAnzahlungBrutto(IEnumerable<Blze> zahlungen)
@@ -54,26 +51,22 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
                 return 0;
             }
 
-            var betrag = zahlungen.Sum(x => x.blze_betrag).Value;
-            return betrag;
+            return zahlungen.Sum(x => x.blze_betrag).Value;
         }
 
         private decimal ErmittleAktSummeNetto(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkAktGesNetto);
-            return summe.Sum();
+            return positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkAktGesNetto).Sum();
         }
 
         private decimal _ErmittleIstSummeNetto(IEnumerable<Blgp> positionen)
         {
-            var summe = positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesNetto);
-            return summe.Sum();
+            return positionen.Where(x => x.blgp_setnr == Konstanten.NichtTeilVonSet && x.Status != ElementStatus.Geloescht).Select(s => s.VkIstGesNetto).Sum();
         }
 
         private decimal _BerechneBrutto(decimal netto, decimal mwst)
         {
-            var ergebnisBrutto = Math.Round(netto * (1 + (mwst / 100)), 2);
-            return ergebnisBrutto;
+            return Math.Round(netto * (1 + (mwst / 100)), 2);
         }
     }
 }

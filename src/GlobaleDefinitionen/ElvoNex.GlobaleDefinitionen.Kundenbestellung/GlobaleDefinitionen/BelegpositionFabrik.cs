@@ -33,8 +33,7 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.GlobaleDefinitionen
                 return null;
             }
 
-            var blgp = ObjektKopierer.KopiereObjekt<Blgp>(original);
-            return blgp;
+            return ObjektKopierer.KopiereObjekt<Blgp>(original);
         }
 
         public ObservableCollection<Blgp> ErstelleKopie(ServerParameter parameter, ObservableCollection<Blgp> original)
@@ -44,9 +43,8 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.GlobaleDefinitionen
                 return null;
             }
 
-            List<Blgp> ListeDerArtikel = original.ToList();
             ObservableCollection<Blgp> positionen = new ObservableCollection<Blgp>();
-            foreach(var artikel in ListeDerArtikel)
+            foreach(var artikel in original)
             {
                 positionen.Add(ErstelleKopie(parameter, artikel));
             }

@@ -275,8 +275,7 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung
                 return 0;
 
             // Rabatt = 100 - ((istGes * 100) / aktGes)
-            decimal rabatt = (100 - ((istGes * 100) / aktGes));
-            return rabatt;
+            return 100 - ((istGes * 100) / aktGes);
         }        
     }
 }

@@ -4,9 +4,7 @@ namespace GlobaleDefinitionen
     {
         public override FehlerObjekt FuehrePruefungenDurch(Blgt element, string propertyName)
         {
-            var  fehlerObjekt = new FehlerObjekt(); 
-
-            return fehlerObjekt;
+            return new FehlerObjekt();
         }
     }
 }

@@ -4,8 +4,7 @@ namespace GlobaleDefinitionen
     {
         public override FehlerObjekt FuehrePruefungenDurch(Faktura element, string propertyName)
         {
-            var  fehlerObjekt = new FehlerObjekt();
-            return fehlerObjekt;
+            return new FehlerObjekt();
         }
     }
 }

@@ -22,8 +22,7 @@ namespace GlobaleDefinitionen
         public override FehlerObjekt FuehrePruefungenDurch(Sponsor element, string propertyName)
         {
             _PruefeSponsoren(element);
-            var fehlerObjekt = new FehlerObjekt();
-            return fehlerObjekt;
+            return new FehlerObjekt();
         }
 
         private void _PruefeSponsoren(Sponsor element)
