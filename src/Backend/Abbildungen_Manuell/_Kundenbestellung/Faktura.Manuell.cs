@@ -10,7 +10,7 @@ namespace GlobaleDefinitionen
     public class Faktura : AbbildungBasis, System.ComponentModel.IDataErrorInfo
     {
         private IBelegsummenHelper _BelegsummenHelper;
-        private ElvoNex.GlobaleDefinitionen.Kundenbestellung.Helper.IBelegsummenHelperFabrik _BelegsummenHelperFabrik;
+        private IBelegsummenHelperFabrik _BelegsummenHelperFabrik;
         public IBelegsummenHelper BelegsummenHelper
         {
             get
@@ -24,10 +24,10 @@ namespace GlobaleDefinitionen
         {
             if (this._BelegsummenHelperFabrik == null)
             {
-                this._BelegsummenHelperFabrik = new ElvoNex.GlobaleDefinitionen.Kundenbestellung.Helper.BelegsummenHelperFabrik();
+                this._BelegsummenHelperFabrik = new BelegsummenHelperFabrik();
             }
 
-            this._BelegsummenHelper = this._BelegsummenHelperFabrik.Erzeuge((GlobaleDefinitionen.SteuerEnum)this._Kopf.blgk_steuer, this._BelegsummenHelper);
+            this._BelegsummenHelper = this._BelegsummenHelperFabrik.Erzeuge((SteuerEnum)this._Kopf.blgk_steuer, this._BelegsummenHelper);
         }
 
         private bool _IstSelektiert;
@@ -231,7 +231,7 @@ namespace GlobaleDefinitionen
         private static readonly IPruefung _Pruefung;
         static Faktura()
         {
-            _Pruefung = new GlobaleDefinitionen.FakturaPruefung();
+            _Pruefung = new FakturaPruefung();
         }
 
     }
