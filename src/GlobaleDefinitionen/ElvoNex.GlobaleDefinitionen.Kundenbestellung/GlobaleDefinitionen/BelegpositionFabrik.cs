@@ -2,7 +2,6 @@ namespace ElvoNex.GlobaleDefinitionen.Kundenbestellung.GlobaleDefinitionen
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     using global::GlobaleDefinitionen;
     using System.Collections.ObjectModel;
