@@ -433,10 +433,15 @@ namespace GlobaleDefinitionen
             }
             foreach (var pos in _Positionen)
             {
-                pos.PropertyChanged += _AktualisiereFaelligeSumme;
-                pos.PropertyChanged += SetzeBelegStatusBeiPositionsAenderung;
-                pos.PropertyChanged += _AktualisiereIstAusgewaehlt;
+                _BindPositionPropertyChangedEvents(pos);
             }
+        }
+
+        private void _BindPositionPropertyChangedEvents(Blgp pos)
+        {
+            pos.PropertyChanged += _AktualisiereFaelligeSumme;
+            pos.PropertyChanged += SetzeBelegStatusBeiPositionsAenderung;
+            pos.PropertyChanged += _AktualisiereIstAusgewaehlt;
         }
 
         private void _UnbindPositionenPropertyChangedEvents()
@@ -554,9 +559,7 @@ namespace GlobaleDefinitionen
         public void AddPosition(Blgp position)
         {
             Positionen.Add(position);
-            position.PropertyChanged += _AktualisiereFaelligeSumme;
-            position.PropertyChanged += SetzeBelegStatusBeiPositionsAenderung;
-            position.PropertyChanged += _AktualisiereIstAusgewaehlt;
+            _BindPositionPropertyChangedEvents(position);
         }
 
         public void KundeBankDatenInBelegkopfEintragen(Bank kundeBank)
