@@ -291,7 +291,7 @@ namespace GlobaleDefinitionen
         {
             get
             {
-                return _LieferantAnzeigeText ?? (_LieferantAnzeigeText = String.IsNullOrWhiteSpace(blgp_lief_kurz)
+                return _LieferantAnzeigeText ?? (String.IsNullOrWhiteSpace(blgp_lief_kurz)
                              ? String.Empty
                              : String.Format("{0} {1}", blgp_lief_lief, blgp_lief_kurz));
             }
@@ -318,7 +318,7 @@ namespace GlobaleDefinitionen
                 if (_ArtikelEingabeBearbeiter != null)
                 {
                     _ArtikelEingabeBearbeiter.SetzeWerte(blgp_menge, blgp_anr, blgp_groesse);
-                    return _ArtikelAnzeigeText ?? (_ArtikelAnzeigeText = _ArtikelEingabeBearbeiter.ErstelleArtikelEingabeString());
+                    return _ArtikelAnzeigeText ?? _ArtikelEingabeBearbeiter.ErstelleArtikelEingabeString();
                 }
                 return _ArtikelAnzeigeText;
             }

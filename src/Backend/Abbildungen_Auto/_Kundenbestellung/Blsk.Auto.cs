@@ -206,7 +206,7 @@ public string SponsorAnzeigeText
 {
     get
     {
-        return this._SponsorAnzeigeText ?? (this._SponsorAnzeigeText = string.IsNullOrWhiteSpace(this._Adre_Name1) ? string.Empty : string.Format("{0} {1}, {2}", this._Kund_Kund, this._Adre_Name1, this._Adre_Name2));
+        return this._SponsorAnzeigeText ?? (string.IsNullOrWhiteSpace(this._Adre_Name1) ? string.Empty : string.Format("{0} {1}, {2}", this._Kund_Kund, this._Adre_Name1, this._Adre_Name2));
     }
     set
     {

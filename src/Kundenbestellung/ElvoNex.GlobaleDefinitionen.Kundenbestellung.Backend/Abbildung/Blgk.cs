@@ -73,7 +73,7 @@ namespace GlobaleDefinitionen
         {
             get
             {
-                return _PersonalAnzeigeText ?? (_PersonalAnzeigeText = string.IsNullOrWhiteSpace(blgk_pers_kurz) ? string.Empty : string.Format("{0} {1}", blgk_pers_pers, blgk_pers_kurz));
+                return _PersonalAnzeigeText ?? (string.IsNullOrWhiteSpace(blgk_pers_kurz) ? string.Empty : string.Format("{0} {1}", blgk_pers_pers, blgk_pers_kurz));
             }
             set
             {
