@@ -213,7 +213,7 @@ namespace GlobaleDefinitionen
         public byte BelegArt
         {
             get { return (byte)(blgk_key_blga == 70 ? blgk_key_blga + (blgk_mahnstufe ?? 0) : blgk_key_blga); }
-            set { _blgk_key_blga = value; }
+            set { blgk_key_blga = value; }
         }
 
         [IgnoreDataMember]
