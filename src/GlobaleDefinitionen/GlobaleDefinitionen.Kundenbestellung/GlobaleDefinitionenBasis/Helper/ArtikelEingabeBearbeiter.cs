@@ -36,7 +36,10 @@ namespace GlobaleDefinitionen
             var mengenEnde = rest.IndexOf(_MengenTrenner);
             if (mengenEnde >= 0)
             {
-                int.TryParse(rest.Substring(0, mengenEnde), out menge);
+                if (!int.TryParse(rest.Substring(0, mengenEnde), out menge))
+                {
+                    menge = 1;
+                }
                 rest = rest.Substring(mengenEnde + 1);
             }
             var groessenAnfang = rest.IndexOf(_GroessenTrenner);
