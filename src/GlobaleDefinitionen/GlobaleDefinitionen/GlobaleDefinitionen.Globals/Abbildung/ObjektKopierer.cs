@@ -16,12 +16,16 @@ namespace GlobaleDefinitionen
 
         public T KopiereObjekt<T>(T original)
         {
-            return (T)this._Kopiere(original, new Dictionary<object, object>(ReferenceEqualityComparer.Instance));
+            var kopien = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+            var ereignisse = new List<Action>();
+            var kopie = (T)this._Kopiere(original, kopien, ereignisse);
+            ereignisse.ForEach(setzeEreignis => setzeEreignis());
+            return kopie;
         }
 
-        private object _Kopiere(object original, Dictionary<object, object> kopien)
+        private object _Kopiere(object original, Dictionary<object, object> kopien, List<Action> ereignisse)
         {
-            if (original == null || original is string || original is Type || original is Delegate || original.GetType().IsValueType)
+            if (original == null || original is string || original is Type || original is Delegate || original.GetType().IsPrimitive)
             {
                 return original;
             }
@@ -35,11 +39,11 @@ namespace GlobaleDefinitionen
             {
                 var feldKopie = (Array)feld.Clone();
                 kopien.Add(original, feldKopie);
-                if (!feld.GetType().GetElementType().IsValueType && feld.Rank == 1)
+                if (!feld.GetType().GetElementType().IsPrimitive && feld.Rank == 1)
                 {
                     for (var i = 0; i < feld.Length; i++)
                     {
-                        feldKopie.SetValue(this._Kopiere(feld.GetValue(i), kopien), i);
+                        feldKopie.SetValue(this._Kopiere(feld.GetValue(i), kopien, ereignisse), i);
                     }
                 }
                 return feldKopie;
@@ -51,8 +55,13 @@ namespace GlobaleDefinitionen
                 foreach (var info in typ.GetFields(_Felder))
                 {
                     var wert = info.GetValue(original);
-                    var istEreignis = wert is Delegate && typ.GetEvent(info.Name, _Felder) != null;
-                    info.SetValue(kopie, istEreignis ? this._KopiereAbonnenten((Delegate)wert, kopien) : this._Kopiere(wert, kopien));
+                    if (wert is Delegate && typ.GetEvent(info.Name, _Felder) != null)
+                    {
+                        // erst nach dem ganzen Graphen, damit auch später erreichte Abonnenten schon ihre Kopie haben
+                        ereignisse.Add(() => info.SetValue(kopie, this._KopiereAbonnenten((Delegate)wert, kopien)));
+                        continue;
+                    }
+                    info.SetValue(kopie, this._Kopiere(wert, kopien, ereignisse));
                 }
             }
             return kopie;
